@@ -59,7 +59,7 @@ public class TextureMsg
         int maxFinish = 0;
         foreach (var sub in SubTextures)
         {
-            if (sub.FinishIndex > maxFinish)
+            if (sub.FinishIndex >= maxFinish)
             {
                 maxFinish = sub.FinishIndex + 1;
             }
