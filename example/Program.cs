@@ -11,6 +11,7 @@ public static class Program
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "colour-by-number-example");
         Directory.CreateDirectory(Application.persistentDataPath);
         Effects();
+        Canvas("pattern_001");
     }
 
     static void Frames(int count, float deltaTime = 0.1f)
@@ -41,5 +42,30 @@ public static class Program
         Console.WriteLine("DelayOperate: star active at 0.5s " + star.activeSelf);
         Frames(10);
         Console.WriteLine("DelayOperate: star active at 1.5s " + star.activeSelf);
+    }
+
+    /// <summary>Each run colours one more part, starting from the progress saved by the last run.</summary>
+    static void Canvas(string key)
+    {
+        TextureMsg pattern = ParseJsonData.ParseTextureMsgFromJson(key);
+        CanvasController canvas = Scene.BuildCanvas(pattern.SubTextures.ConvertAll(s => s.Name));
+        canvas.Init(key);
+        Console.WriteLine("Canvas: " + key + " starts at progress " + canvas.MTextureMsg.GetProcess());
+        PartController next = canvas.listParts.Find(p => p.subTextureMsg.FinishIndex < 0);
+        if (next == null)
+        {
+            canvas.ResetState();
+            Console.WriteLine("Canvas: all parts were coloured; reset to " + canvas.MTextureMsg.GetProcess());
+            return;
+        }
+        canvas.ShowTargetColorAreas(next.subTextureMsg.ShowNum);
+        Frames(1);
+        Console.WriteLine("Canvas: number " + next.subTextureMsg.ShowNum + " shows areas "
+            + string.Join(", ", canvas.listParts.FindAll(p => p.polygonCol.enabled).ConvertAll(p => p.name))
+            + "; numbers visible on " + canvas.listParts.FindAll(p => p.num.gameObject.activeInHierarchy).Count + " parts");
+        next.Click(out int showIndex, out float groupProgress);
+        canvas.SaveState();
+        Console.WriteLine("Canvas: clicked " + next.name + " (number " + showIndex + "), its group at " + groupProgress
+            + ", picture at " + canvas.MTextureMsg.GetProcess() + ", saved to " + CanvasController.GetRuntimeJsonPath(key));
     }
 }

@@ -4,7 +4,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class EffectsTests
+public class EffectsTests : SceneTest
 {
     class CountingEffect : BaseRecycleAbleEffect
     {
@@ -12,8 +12,6 @@ public class EffectsTests
         protected override void doEffect() { effects++; }
         public override void reset() { resets++; }
     }
-
-    public EffectsTests() { EngineHost.Reset(); }
 
     static void AssertNear(Vector3 expected, Vector3 actual)
     {
@@ -63,12 +61,6 @@ public class EffectsTests
         holder.AddComponent<DelayOperate>().OperateArr = new[] { new DelayOperate.Operate { obj = target, spawnDelay = 0.5f, recycleDelay = 1f } };
         holder.SetActive(true);
         return holder;
-    }
-
-    static void Frames(int count)
-    {
-        for (int i = 0; i < count; i++)
-            EngineHost.RunFrame(0.25f);
     }
 
     [Fact]
