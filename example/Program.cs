@@ -12,6 +12,7 @@ public static class Program
         Directory.CreateDirectory(Application.persistentDataPath);
         Effects();
         Canvas("pattern_001");
+        Pager();
     }
 
     static void Frames(int count, float deltaTime = 0.1f)
@@ -67,5 +68,23 @@ public static class Program
         canvas.SaveState();
         Console.WriteLine("Canvas: clicked " + next.name + " (number " + showIndex + "), its group at " + groupProgress
             + ", picture at " + canvas.MTextureMsg.GetProcess() + ", saved to " + CanvasController.GetRuntimeJsonPath(key));
+    }
+
+    static void Pager()
+    {
+        PageScrollRect pager = Scene.BuildPager();
+        pager.TurnPageCallBack = index => Console.WriteLine("Pager: on page index " + index);
+        pager.DeleteCallBack = index => Console.WriteLine("Pager: page deleted, now on index " + index);
+        pager.InitData(3, 1);
+        Console.WriteLine("Pager: next page");
+        pager.NextPage();
+        Frames(30);
+        Console.WriteLine("Pager: content at x " + pager.rect.content.localPosition.x + "; drag 150 to the left");
+        Scene.Drag(pager, new Vector2(-150, 0));
+        Frames(30);
+        Console.WriteLine("Pager: content at x " + pager.rect.content.localPosition.x + "; delete the last page");
+        pager.DeletePage();
+        Frames(10);
+        Console.WriteLine("Pager: " + pager.rect.content.childCount + " pages, content at x " + pager.rect.content.localPosition.x);
     }
 }

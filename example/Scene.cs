@@ -1,6 +1,8 @@
 // Builds in code the objects that the game's scenes would hold.
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 public static class Scene
 {
@@ -31,5 +33,30 @@ public static class Scene
             canvas.listParts.Add(part);
         }
         return canvas;
+    }
+
+    /// <summary>A horizontal pager: a scroll view with its content, and a page prefab of 600x900 holding a picture.</summary>
+    public static PageScrollRect BuildPager()
+    {
+        var pagerObject = new GameObject("pager", typeof(RectTransform));
+        var scroll = pagerObject.AddComponent<ScrollRect>();
+        scroll.vertical = false;
+        scroll.content = UIChild("content", pagerObject.transform, new Vector2(600, 900));
+        var pager = pagerObject.AddComponent<PageScrollRect>();
+        pager.itemPrefab = UIChild("page", null, new Vector2(600, 900)).gameObject;
+        UIChild("picture", pager.itemPrefab.transform, new Vector2(500, 800));
+        pager.InstantiateCallBack = (page, item) => item.name = "page " + page;
+        return pager;
+    }
+
+    /// <summary>One drag over the pager as the event system delivers it to the handlers on its object.</summary>
+    public static void Drag(PageScrollRect pager, Vector2 delta)
+    {
+        var eventData = new PointerEventData { delta = delta };
+        pager.rect.OnBeginDrag(eventData);
+        pager.OnBeginDrag(eventData);
+        pager.rect.OnDrag(eventData);
+        pager.rect.OnEndDrag(eventData);
+        pager.OnEndDrag(eventData);
     }
 }

@@ -8,6 +8,8 @@ public abstract class SceneTest
     protected SceneTest()
     {
         EngineHost.Reset();
+        Screen.width = 1080;
+        Screen.height = 1920;
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "scene-test-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Application.persistentDataPath);
     }
