@@ -10,9 +10,11 @@ public static class Program
     {
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "colour-by-number-example");
         Directory.CreateDirectory(Application.persistentDataPath);
+        Directory.CreateDirectory(Path.Combine(Application.dataPath, "[UnpackedResources]"));
         Effects();
         Canvas("pattern_001");
         Pager();
+        Data();
     }
 
     static void Frames(int count, float deltaTime = 0.1f)
@@ -86,5 +88,18 @@ public static class Program
         pager.DeletePage();
         Frames(10);
         Console.WriteLine("Pager: " + pager.rect.content.childCount + " pages, content at x " + pager.rect.content.localPosition.x);
+    }
+
+    static void Data()
+    {
+        ParseJsonData.ParseArtistDataFromJson();
+        ParseJsonData.ParseThemeDataFromJson();
+        ParseJsonData.ParseSubThemeDataFromJson();
+        ParseJsonData.ParseArtistCorrespondTheme();
+        Console.WriteLine("Config: " + ParseJsonData.artistDataList.Count + " artists, gallery themes "
+            + string.Join(" ", ParseJsonData.galleryDataList.ConvertAll(t => t.key)) + ", find themes "
+            + string.Join(" ", ParseJsonData.findDataList.ConvertAll(t => t.key)) + ", artist 1 has " + ParseJsonData.artistCorrespondThemeDic["1"]);
+        SaveDataManager.Instance.SaveListData("opened at " + DateTime.Now.ToString("HH:mm:ss"));
+        Console.WriteLine("Saved list: " + string.Join(" | ", SaveDataManager.Instance.ReadListData()));
     }
 }

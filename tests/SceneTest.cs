@@ -12,6 +12,7 @@ public abstract class SceneTest
         Screen.height = 1920;
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "scene-test-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Application.persistentDataPath);
+        Application.systemLanguage = SystemLanguage.English;
     }
 
     protected static void Frames(int count, float deltaTime = 0.25f)
