@@ -137,7 +137,7 @@ public static class ColorGroup {
         // Saturation below 10% is treated as grey, and the result is built with zero saturation.
         if (dS < 1) {
             Debug.Log("----------------");
-            return Color.HSVToRGB(0/0f, 0, (dV + 0.5f / vStep) / 100);
+            return Color.HSVToRGB(0/0f, 0, (float)dV * vStep / 100 + 0.5f / vStep);
         }
         Debug.Log(((float)dH * hStep + 0.5f / hStep) / 360 + " " + ((float)dS * sStep + 0.5f / sStep) / 100 + " " + ((float)dV * vStep + 0.5f / vStep) / 100);
         Debug.Log("----------------");
