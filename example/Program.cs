@@ -1,8 +1,12 @@
 // The engine's part: sets the stand-in's paths, builds in code the objects a scene would hold,
 // runs frames, and prints what the scripts did.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using LIBIISTAT;
 using UnityEngine;
+using XLua;
+using XLua.CSObjectWrap;
 
 public static class Program
 {
@@ -15,6 +19,7 @@ public static class Program
         Canvas("pattern_001");
         Pager();
         Data();
+        Lua();
     }
 
     static void Frames(int count, float deltaTime = 0.1f)
@@ -101,5 +106,18 @@ public static class Program
             + string.Join(" ", ParseJsonData.findDataList.ConvertAll(t => t.key)) + ", artist 1 has " + ParseJsonData.artistCorrespondThemeDic["1"]);
         SaveDataManager.Instance.SaveListData("opened at " + DateTime.Now.ToString("HH:mm:ss"));
         Console.WriteLine("Saved list: " + string.Join(" | ", SaveDataManager.Instance.ReadListData()));
+    }
+
+    static void Lua()
+    {
+        var lua = new LuaEnv();
+        lua.Register(LIBIISTATLBStatHelperWrap.__Register);
+        Type stat = typeof(LBStatHelper);
+        object helper = lua.Call(stat, Utils.CLS_GETTER_IDX, "Instance")[0];
+        lua.Call(stat, Utils.METHOD_IDX, "Track", helper, "level_start", 3, "x");
+        KeyValuePair<string, object[]> tracked = LBStatHelper.Instance.Events[LBStatHelper.Instance.Events.Count - 1];
+        Console.WriteLine("Lua: helper:Track recorded " + tracked.Key + " with " + string.Join(", ", tracked.Value));
+        object[] seconds = lua.Call(stat, Utils.CLS_IDX, "ConvertToUnixTimestamp", new DateTime(2020, 1, 1, 0, 0, 0, DateTimeKind.Utc));
+        Console.WriteLine("Lua: LBStatHelper.ConvertToUnixTimestamp(2020-01-01) returned " + seconds[0]);
     }
 }
