@@ -22,7 +22,7 @@ namespace UnityEngine
         {
             width = w;
             height = h;
-            pixels = new Color32[Math.Max(0, w * h)];
+            pixels = new Color32[w * h];
         }
     }
 

@@ -69,7 +69,7 @@ namespace XLua.LuaDLL
 
 namespace XLua
 {
-    public enum LuaTypes { LUA_TNIL, LUA_TBOOLEAN, LUA_TLIGHTUSERDATA, LUA_TNUMBER, LUA_TSTRING, LUA_TTABLE, LUA_TFUNCTION, LUA_TUSERDATA }
+    public enum LuaTypes { LUA_TNIL, LUA_TBOOLEAN, LUA_TNUMBER, LUA_TSTRING, LUA_TUSERDATA }
 
     public class LuaException : Exception
     {
