@@ -158,7 +158,7 @@ namespace UnityEngine
                 EngineHost.Send(this, "OnDisable");
             if (awoken)
                 EngineHost.Send(this, "OnDestroy");
-            EngineHost.invokes.RemoveAll(i => i.target == this);
+            (this as MonoBehaviour)?.CancelInvoke();
             gameObject.components.Remove(this);
             base.DestroyNow();
         }
@@ -212,7 +212,7 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
-            MonoBehaviour[] live = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray();
+            MonoBehaviour[] live = Components<MonoBehaviour>().ToArray();
             foreach (MonoBehaviour b in live.Where(b => IsRunning(b) && !b.started))
             {
                 b.started = true;
@@ -241,10 +241,9 @@ namespace UnityEngine
         }
 
         /// <summary>The first live component of the type on any object.</summary>
-        public static T Find<T>() where T : Component
-        {
-            return objects.SelectMany(o => o.components).OfType<T>().FirstOrDefault();
-        }
+        public static T Find<T>() where T : Component { return Components<T>().FirstOrDefault(); }
+
+        private static IEnumerable<T> Components<T>() { return objects.SelectMany(o => o.components).OfType<T>(); }
 
         private static bool IsRunning(MonoBehaviour b) { return b && b.enabled && b.gameObject.activeInHierarchy; }
 
