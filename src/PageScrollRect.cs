@@ -69,7 +69,7 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
         if (x <= -100)
         {
             // At either end the method returns before targetHorizontal is set, so the content
-            // eases back to the last target it had, and no page-turn callback fires.
+            // eases back to the page it is on, and no page-turn callback fires.
             if (currentPageIndex == page.Count - 1) return;
             currentPageIndex++;
         }
@@ -112,6 +112,7 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
             // InitData is called. Its page number is 1-based.
             InstantiateCallBack(i + 1, item);
         }
+        targetHorizontal = page[currentPageIndex];
         rect.content.localPosition = new Vector3(page[currentPageIndex], rect.content.localPosition.y, 0);
 
         TurnPageCallBack?.Invoke(currentPageIndex);
@@ -120,7 +121,7 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     public void NextPage()
     {
         // isDrag is cleared before the bounds check, so at the last page the content still eases
-        // back to its current target.
+        // back onto that page.
         isDrag = false;
         if (currentPageIndex == page.Count - 1) return;
         currentPageIndex++;
@@ -146,6 +147,7 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
         currentPageIndex = specifyPageIndex;
         // This jumps straight to the page with no animation. The index is 0-based, and an
         // out-of-range index throws.
+        targetHorizontal = page[specifyPageIndex];
         rect.content.localPosition = new Vector3(page[specifyPageIndex], rect.content.localPosition.y, 0);
 
         TurnPageCallBack?.Invoke(specifyPageIndex);
@@ -185,6 +187,7 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
                 var x = -(item.transform.localPosition.x + pageSize.x / 2);
                 page.Add(x);
             }
+            targetHorizontal = page[currentPageIndex];
             rect.content.localPosition = new Vector3(page[currentPageIndex], 0, 0);
 
             TurnPageCallBack?.Invoke(currentPageIndex);

@@ -38,6 +38,9 @@ public class PagerTests : SceneTest
     public void DraggingTurnsPagesAndEasesTheContentOntoThem()
     {
         PageScrollRect pager = Pager(3, 1);
+        Scene.Drag(pager, new Vector2(150, 0));
+        Frames(30, 0.05f);
+        Assert.Equal(-300, X(pager));
         Scene.Drag(pager, new Vector2(-150, 0));
         Assert.Equal(-450, X(pager));
         EngineHost.RunFrame(0.02f);
@@ -74,6 +77,10 @@ public class PagerTests : SceneTest
         pager.FrontPage();
         Frames(30, 0.05f);
         Assert.Equal(-300, X(pager));
+        pager.TurnToPage(1);
+        pager.NextPage();
+        Frames(30, 0.05f);
+        Assert.Equal(-1000, X(pager));
     }
 
     [Fact]
@@ -102,6 +109,9 @@ public class PagerTests : SceneTest
         Assert.Equal(new Vector2(600, 780), pager.rect.content.sizeDelta);
         Assert.Equal(-300, X(pager));
         Assert.Equal(new[] { 1, 0 }, deletes);
+        pager.NextPage();
+        Frames(30, 0.05f);
+        Assert.Equal(-300, X(pager));
     }
 
     [Fact]
