@@ -101,7 +101,7 @@ public static class ColorGroup {
         int dH = GetDominantGroup(hs, 360 / hStep, hStep);
         Debug.Log(dH);
         List<Vector4> hVaildHSVs = allColorHSVs.FindAll((hsv) => {
-            int vH = Mathf.RoundToInt(hsv.x * 360) - dH * hStep;
+            int vH = Mathf.Min(Mathf.RoundToInt(hsv.x * 360), 359) - dH * hStep;
             return vH >= 0 && vH < hStep;
         });
 
@@ -118,7 +118,7 @@ public static class ColorGroup {
         int dV = GetDominantGroup(vs, 100 / vStep, vStep);
         Debug.Log(dV);
         List<Vector4> vValidHSVs = hVaildHSVs.FindAll((hsv) => {
-                int vV = Mathf.RoundToInt(hsv.z * 100) - dV * vStep;
+                int vV = Mathf.Min(Mathf.RoundToInt(hsv.z * 100), 99) - dV * vStep;
                 return vV >= 0 && vV < vStep;
             });
 
@@ -141,7 +141,7 @@ public static class ColorGroup {
         }
         Debug.Log(((float)dH * hStep + 0.5f / hStep) / 360 + " " + ((float)dS * sStep + 0.5f / sStep) / 100 + " " + ((float)dV * vStep + 0.5f / vStep) / 100);
         Debug.Log("----------------");
-        return Color.HSVToRGB((float)dH * hStep / 360 + 0.5f / hStep, (float)dS * sStep / 100 + 0.5f / sStep, (float)dV * vStep / 100 + 0.5f / vStep);
+        return Color.HSVToRGB((float)dH * hStep / 360 + 0.5f * hStep / 360, (float)dS * sStep / 100 + 0.5f / sStep, (float)dV * vStep / 100 + 0.5f / vStep);
     }
 
     //以step为step分层，获取最多的分组的index

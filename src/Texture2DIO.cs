@@ -159,8 +159,8 @@ public static class Texture2DIO
                     int r = 0, g = 0, b = 0;
 
                     // Neighbours are found by flat index, so the left and right checks wrap across
-                    // row ends. Index 0 and the edge indices are skipped by these bounds tests.
-                    if (i > 1 && valid[i - 1])
+                    // row ends.
+                    if (i > 0 && valid[i - 1])
                     {
                         Color32 c = original[i - 1];
                         r += c.r; g += c.g; b += c.b;
@@ -174,14 +174,14 @@ public static class Texture2DIO
                         count++;
                     }
 
-                    if (i > w && valid[i - w])
+                    if (i >= w && valid[i - w])
                     {
                         Color32 c = original[i - w];
                         r += c.r; g += c.g; b += c.b;
                         count++;
                     }
 
-                    if (i < texLen - w - 1 && valid[i + w])
+                    if (i < texLen - w && valid[i + w])
                     {
                         Color32 c = original[i + w];
                         r += c.r; g += c.g; b += c.b;

@@ -101,6 +101,14 @@ public class TextureTests : SceneTest
         Assert.Equal(new Color32(200, 100, 50, 0), pixels[0]);
         Assert.Equal(new Color32(0, 100, 250, 0), pixels[9]);
         Assert.Equal(new Color32(0, 0, 0, 0), pixels[10]);
+
+        var corners = new Texture2D(3, 2);
+        corners.SetPixel(0, 0, new Color32(0, 0, 250, 255));
+        corners.SetPixel(2, 1, new Color32(250, 0, 0, 255));
+        Color32[] spread = corners.FixTransparency().GetPixels32();
+        Assert.Equal(new Color32(0, 0, 250, 0), spread[1]);
+        Assert.Equal(new Color32(0, 0, 250, 0), spread[3]);
+        Assert.Equal(new Color32(250, 0, 0, 0), spread[2]);
     }
 
     [Fact]
@@ -119,6 +127,12 @@ public class TextureTests : SceneTest
         Assert.Equal(108365, ColorGroup.GetColorGroupByHSV(ColorGroup.GetBaseColorByHSV(108365)));
     }
 
+    static float Hue(Color color)
+    {
+        Color.RGBToHSV(color, out float h, out _, out _);
+        return h * 360;
+    }
+
     [Fact]
     public void DominantColourFollowsTheMostCommonHueBrightnessAndSaturation()
     {
@@ -129,5 +143,15 @@ public class TextureTests : SceneTest
         Color grey = ColorGroup.CalculateDominantColor(new List<Color> { new Color(0.5f, 0.5f, 0.5f), new Color(0.52f, 0.5f, 0.5f), new Color(0.9f, 0.9f, 0.9f) });
         Assert.Equal(0.55f, grey.r, 3);
         Assert.Equal(grey.r, grey.b);
+
+        Assert.Equal(5, Hue(ColorGroup.CalculateDominantColor(new List<Color> { new Color(0.8f, 0.1f, 0.1f), new Color(0.82f, 0.12f, 0.1f) })), 3);
+        Color white = ColorGroup.CalculateDominantColor(new List<Color> { Color.white, Color.white });
+        Assert.Equal((0.95f, 0.95f, 0.95f), (white.r, white.g, white.b));
+        Color blue = ColorGroup.CalculateDominantColor(new List<Color> { new Color(0, 0, 1), new Color(0, 0, 1), new Color(0, 1, 0) });
+        Assert.Equal(245, Hue(blue), 3);
+        Assert.Equal(0.95f, blue.b, 3);
+        Color crimson = ColorGroup.CalculateDominantColor(new List<Color> { new Color(0.5f, 0, 0.0025f), new Color(0.5f, 0, 0.0025f) });
+        Assert.Equal(355, Hue(crimson), 3);
+        Assert.Equal(0.55f, crimson.r, 3);
     }
 }

@@ -230,6 +230,8 @@ namespace UnityEngine
         public static int RoundToInt(float f) { return (int)Math.Round(f); }
 
         public static float Abs(float f) { return Math.Abs(f); }
+
+        public static int Min(int a, int b) { return Math.Min(a, b); }
     }
 
     /// <summary>Named by a using alias only.</summary>
