@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-[SerializeField]
+[Serializable]
 public class TextureMsg
 {
     public string Name;
@@ -77,7 +77,7 @@ public class TextureMsg
         }
     }
 }
-[SerializeField]
+[Serializable]
 public class SubTextureMsg
 {
     public string Name;
