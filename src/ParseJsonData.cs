@@ -72,11 +72,9 @@ public static class ParseJsonData
         string path = ParseJsonData.persistentPath + name + ".json";
         if(File.Exists(path))
         {
-            StreamReader sr = new StreamReader(path);
+            using StreamReader sr = new StreamReader(path);
             if(sr != null)
             {
-                // The StreamReader is never closed in any of these readers, so the file handle
-                // stays open until the reader is finalized.
                 artistDataList = LoadJsonFromFile<List<ArtistClass>>(sr.ReadToEnd());
             }         
         }
@@ -108,7 +106,7 @@ public static class ParseJsonData
         string path = ParseJsonData.persistentPath + name + ".json";
         if (File.Exists(path))
         {
-            StreamReader sr = new StreamReader(path);
+            using StreamReader sr = new StreamReader(path);
             if (sr != null)
             {
                 themeDataList = LoadJsonFromFile<List<ThemeClass>>(sr.ReadToEnd());
@@ -167,7 +165,7 @@ public static class ParseJsonData
         string path = ParseJsonData.persistentPath + name + ".json";
         if (File.Exists(path))
         {
-            StreamReader sr = new StreamReader(path);
+            using StreamReader sr = new StreamReader(path);
             if (sr != null)
             {
                 subThemeDataList = LoadJsonFromFile<List<ThemeClass>>(sr.ReadToEnd());
@@ -200,7 +198,7 @@ public static class ParseJsonData
 
         if (File.Exists(pattern))
         {
-            StreamReader sr = new StreamReader(pattern);
+            using StreamReader sr = new StreamReader(pattern);
             if (sr != null)
             {
                 textureMsg = LoadJsonFromFile<TextureMsg>(sr.ReadToEnd());

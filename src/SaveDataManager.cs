@@ -86,9 +86,8 @@ public class SaveDataManager : MonoSingleton<SaveDataManager>
         // If serialization fails, str is null and GetBytes throws. The file has already been
         // truncated by FileMode.Create by then.
         this.JsonToString(obj, out str);
-        // Encoding.Default depends on the platform, and ReadAllText must decode these bytes the
-        // same way.
-        byte[] bytes = Encoding.Default.GetBytes(str);
+        // UTF-8, the encoding ReadAllText decodes with.
+        byte[] bytes = Encoding.UTF8.GetBytes(str);
         fileStream.Write(bytes,0,bytes.Length);
         fileStream.Flush();
         fileStream.Close();
@@ -111,8 +110,8 @@ public class SaveDataManager : MonoSingleton<SaveDataManager>
         List<string> tList = new List<string>();
         if (File.Exists(this.GetDataResourcePath()))
         {
-            // A file that fails to parse yields null here, and Add then throws.
-            tList = this.ReadJson<List<string>>();
+            // A file that fails to parse yields null here, and the list stays empty.
+            tList = this.ReadJson<List<string>>() ?? tList;
         }
         tList.Add(param);
         SaveJson(tList);
@@ -123,7 +122,7 @@ public class SaveDataManager : MonoSingleton<SaveDataManager>
         List<string> tList = new List<string>();
         if (File.Exists(this.GetDataResourcePath()))
         {
-            tList = this.ReadJson<List<string>>();
+            tList = this.ReadJson<List<string>>() ?? tList;
         }
 
         if(tList.Count>0)
@@ -138,7 +137,7 @@ public class SaveDataManager : MonoSingleton<SaveDataManager>
         List<string> tList = new List<string>();
         if (File.Exists(this.GetDataResourcePath()))
         {
-            tList = this.ReadJson<List<string>>();
+            tList = this.ReadJson<List<string>>() ?? tList;
         }
         if (tList.Count > 0)
         {
@@ -152,7 +151,7 @@ public class SaveDataManager : MonoSingleton<SaveDataManager>
         List<string> tList = new List<string>();
         if (File.Exists(this.GetDataResourcePath()))
         {
-            tList = this.ReadJson<List<string>>();
+            tList = this.ReadJson<List<string>>() ?? tList;
         }
         if (tList.Count > 0)
         {
@@ -166,7 +165,7 @@ public class SaveDataManager : MonoSingleton<SaveDataManager>
         List<string> tList = new List<string>();
         if (File.Exists(this.GetDataResourcePath()))
         {
-            tList = this.ReadJson<List<string>>();
+            tList = this.ReadJson<List<string>>() ?? tList;
         }
         if (tList.Count > 0)
         {
