@@ -158,16 +158,15 @@ public static class Texture2DIO
                     int count = 0;
                     int r = 0, g = 0, b = 0;
 
-                    // Neighbours are found by flat index, so the left and right checks wrap across
-                    // row ends.
-                    if (i > 0 && valid[i - 1])
+                    // Neighbours are found by flat index; the left and right checks stop at row ends.
+                    if (i % w > 0 && valid[i - 1])
                     {
                         Color32 c = original[i - 1];
                         r += c.r; g += c.g; b += c.b;
                         count++;
                     }
 
-                    if (i < texLen - 1 && valid[i + 1])
+                    if (i % w < w - 1 && valid[i + 1])
                     {
                         Color32 c = original[i + 1];
                         r += c.r; g += c.g; b += c.b;
@@ -222,11 +221,11 @@ public static class Texture2DIO
         // The rect must lie inside the active render texture. RGB24 drops alpha unless
         // isTransparent is set.
         Texture2D texture = new Texture2D((int)rect.width, (int)rect.height, isTransparent ? TextureFormat.ARGB32 : TextureFormat.RGB24, false);
+        RenderTexture tempRT = RenderTexture.active;
         RenderTexture.active = renderTexture;
         texture.ReadPixels(rect, 0, 0);
         texture.Apply();
-        // The active target is set to null here, not restored to what was active before.
-        RenderTexture.active = null;
+        RenderTexture.active = tempRT;
         return texture;
     }
 

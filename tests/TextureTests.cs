@@ -60,7 +60,7 @@ public class TextureTests : SceneTest
         Assert.Null(Texture2DIO.RenderTextureToTexture2D(null));
 
         Texture2D clipped = Texture2DIO.ClipRenderTextureToTexture2D(rt, new Rect(1, 1, 2, 2), true);
-        Assert.Null(RenderTexture.active);
+        Assert.Same(other, RenderTexture.active);
         Assert.Equal(new[] { new Color32(60, 100, 7, 129), new Color32(120, 100, 7, 130), new Color32(60, 200, 7, 129), new Color32(120, 200, 7, 130) },
             clipped.GetPixels32());
         Texture2D opaque = Texture2DIO.ClipRenderTextureToTexture2D(rt, new Rect(1, 1, 2, 2));
