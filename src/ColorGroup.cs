@@ -100,7 +100,7 @@ public static class ColorGroup {
         }
         int dH = GetDominantGroup(hs, 360 / hStep, hStep);
         Debug.Log(dH);
-        List<Vector4> hVaildHSVs = allColorHSVs.FindAll((hsv) => {
+        List<Vector4> hValidHSVs = allColorHSVs.FindAll((hsv) => {
             int vH = Mathf.Min(Mathf.RoundToInt(hsv.x * 360), 359) - dH * hStep;
             return vH >= 0 && vH < hStep;
         });
@@ -108,7 +108,7 @@ public static class ColorGroup {
         //Calculate Dominate Brightness
         int vStep = 10;
         List<int> vs = new List<int>();
-        foreach (var hsv in hVaildHSVs) {
+        foreach (var hsv in hValidHSVs) {
             int v = Mathf.RoundToInt(hsv.z * 100);
             if (v == 100) {
                 --v;
@@ -117,7 +117,7 @@ public static class ColorGroup {
         }
         int dV = GetDominantGroup(vs, 100 / vStep, vStep);
         Debug.Log(dV);
-        List<Vector4> vValidHSVs = hVaildHSVs.FindAll((hsv) => {
+        List<Vector4> vValidHSVs = hValidHSVs.FindAll((hsv) => {
                 int vV = Mathf.Min(Mathf.RoundToInt(hsv.z * 100), 99) - dV * vStep;
                 return vV >= 0 && vV < vStep;
             });
@@ -125,19 +125,19 @@ public static class ColorGroup {
         int sStep = 10;
         List<int> ss = new List<int>();
         foreach (var hsv in vValidHSVs) {
-            int v = Mathf.RoundToInt(hsv.y * 100);
-            if (v == 100) {
-                --v;
+            int s = Mathf.RoundToInt(hsv.y * 100);
+            if (s == 100) {
+                --s;
             }
-            ss.Add(v);
+            ss.Add(s);
         }
-        int dS = GetDominantGroup(ss, 10, sStep);
+        int dS = GetDominantGroup(ss, 100 / sStep, sStep);
         Debug.Log(dS);
 
         // Saturation below 10% is treated as grey, and the result is built with zero saturation.
         if (dS < 1) {
             Debug.Log("----------------");
-            return Color.HSVToRGB(0/0f, 0, (float)dV * vStep / 100 + 0.5f / vStep);
+            return Color.HSVToRGB(0, 0, (float)dV * vStep / 100 + 0.5f / vStep);
         }
         Debug.Log(((float)dH * hStep + 0.5f / hStep) / 360 + " " + ((float)dS * sStep + 0.5f / sStep) / 100 + " " + ((float)dV * vStep + 0.5f / vStep) / 100);
         Debug.Log("----------------");
