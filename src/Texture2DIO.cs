@@ -6,8 +6,7 @@ using UnityEngine;
 public static class Texture2DIO
 {
     /// <summary>
-    /// Any pixel with alpha above this level counts as opaque in FixTransparency, which tests for
-    /// alpha not equal to 0.
+    /// Any pixel with alpha above this level counts as opaque in FixTransparency.
     /// </summary>
     private const int LOW_ALPHA = 0; //background transparent influence level
 
@@ -20,7 +19,7 @@ public static class Texture2DIO
         {
             Directory.CreateDirectory(path);
         }
-        if (!System.IO.Directory.Exists(path))
+        if (!Directory.Exists(path))
         {
             throw new DirectoryNotFoundException("Create " + path + " fail!!");
         }
@@ -141,7 +140,7 @@ public static class Texture2DIO
 
         for (int i = 0; i < texLen; i++)
         {
-            if (original[i].a != 0)
+            if (original[i].a > LOW_ALPHA)
             {
                 valid[i] = true;
                 newValidity[i] = true;
