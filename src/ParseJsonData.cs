@@ -226,27 +226,27 @@ public static class ParseJsonData
     {
         artistCorrespondThemeDic = new Dictionary<string, string>();
 
-        foreach (var keys in themeDataList)
+        foreach (var theme in themeDataList)
         {
-            foreach (var key in keys.ArtistkeyList)
+            foreach (var key in theme.ArtistkeyList)
             {
                 if (!artistCorrespondThemeDic.ContainsKey(key))
                 {
                     artistCorrespondThemeDic.Add(key, "");
                 }
-                artistCorrespondThemeDic[key] = artistCorrespondThemeDic[key]+ keys.key + ",";
+                artistCorrespondThemeDic[key] = artistCorrespondThemeDic[key]+ theme.key + ",";
             }
         }
 
-        foreach (var keys in subThemeDataList)
+        foreach (var theme in subThemeDataList)
         {
-            foreach (var key in keys.ArtistkeyList)
+            foreach (var key in theme.ArtistkeyList)
             {
                 if (!artistCorrespondThemeDic.ContainsKey(key))
                 {
                     artistCorrespondThemeDic.Add(key, "");
                 }
-                artistCorrespondThemeDic[key] = artistCorrespondThemeDic[key] + keys.key + ",";
+                artistCorrespondThemeDic[key] = artistCorrespondThemeDic[key] + theme.key + ",";
             }
         }
     }

@@ -97,9 +97,9 @@ public class SaveDataManager : MonoSingleton<SaveDataManager>
     {
         string str = File.ReadAllText(this.GetDataResourcePath());
 
-        this.StringToJson(str, out T tdic);
+        this.StringToJson(str, out T json);
 
-        return tdic;
+        return json;
     }
     
     /// <summary>
