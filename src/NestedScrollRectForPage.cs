@@ -49,16 +49,14 @@ public class NestedScrollRectForPage : MonoBehaviour, IBeginDragHandler, IDragHa
                 anotherScrollRect.enabled = true;
                 // The vertical part of the delta is dropped before forwarding, so the outer view
                 // only moves sideways.
-                var newDelta = new Vector2(eventData.delta.x, 0);
-                eventData.delta = newDelta;
+                eventData.delta = new Vector2(eventData.delta.x, 0);
                 anotherScrollRect.rect.OnDrag(eventData);
             }
             else
             {
                 anotherScrollRect.enabled = false;
                 thisScrollRect.enabled = true;
-                var newDelta = new Vector2(0, eventData.delta.y);
-                eventData.delta = newDelta;
+                eventData.delta = new Vector2(0, eventData.delta.y);
                 thisScrollRect.OnDrag(eventData);
             }
         }

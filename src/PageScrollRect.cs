@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Horizontal pager. Each page centres on an entry in the page list, and Update eases the content
-/// toward targetHorizontal whenever isDrag is false.
+/// toward targetHorizontal whenever snapStopped is false.
 /// </summary>
 public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
 {
@@ -15,10 +15,9 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     public ScrollRect rect;
     public float smooting = 10f;
     /// <summary>
-    /// Despite its name, true means "no snap animation running". It is set false only to let Update
-    /// ease toward the target.
+    /// True while no snap animation runs. It is set false only to let Update ease toward the target.
     /// </summary>
-    bool isDrag = true;
+    bool snapStopped = true;
     List<float> page;
     float targetHorizontal;
     float startBeginDragX;
@@ -38,7 +37,7 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
 
     private void Update()
     {
-        if (!isDrag)
+        if (!snapStopped)
         {
             // This is a frame-rate-scaled lerp, so the content only gets close to the target,
             // never exactly on it. The 0.1 threshold below snaps it the rest of the way and stops
@@ -47,14 +46,14 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
             if (Mathf.Abs(rect.content.localPosition.x - targetHorizontal) < 0.1)
             {
                 rect.content.localPosition = new Vector3(targetHorizontal, rect.content.localPosition.y, 0);
-                isDrag = true;
+                snapStopped = true;
             }
         }
     }
 
     public void OnBeginDrag(PointerEventData eventData)
     {
-        isDrag = true;
+        snapStopped = true;
         startBeginDragX = rect.content.localPosition.x;
     }
 
@@ -63,7 +62,7 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     /// </summary>
     public void OnEndDrag(PointerEventData eventData)
     {
-        isDrag = false;
+        snapStopped = false;
         // A negative x means the content moved left, so the user is heading to the next page.
         var x = rect.content.localPosition.x - startBeginDragX;
         if (x <= -100)
@@ -92,7 +91,7 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     {
         // currentIndex is 1-based, and the default of 1 opens on the first page. A count of 0
         // throws at the page lookup below.
-        isDrag = true;
+        snapStopped = true;
         currentPageIndex = currentIndex - 1;
         pageCount = count;
         page = new List<float>();
@@ -120,9 +119,9 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
 
     public void NextPage()
     {
-        // isDrag is cleared before the bounds check, so at the last page the content still eases
-        // back onto that page.
-        isDrag = false;
+        // snapStopped is cleared before the bounds check, so at the last page the content still
+        // eases back onto that page.
+        snapStopped = false;
         if (currentPageIndex == page.Count - 1) return;
         currentPageIndex++;
         targetHorizontal = page[currentPageIndex];
@@ -133,7 +132,7 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     public void FrontPage()
     {
         print("aaaaaaaaaaaa" + currentPageIndex);
-        isDrag = false;
+        snapStopped = false;
         if (currentPageIndex == 0) return;
         currentPageIndex--;
         targetHorizontal = page[currentPageIndex];
@@ -143,7 +142,7 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
 
     public void TurnToPage(int specifyPageIndex)
     {
-        isDrag = true;
+        snapStopped = true;
         currentPageIndex = specifyPageIndex;
         // This jumps straight to the page with no animation. The index is 0-based, and an
         // out-of-range index throws.
@@ -155,7 +154,7 @@ public class PageScrollRect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
 
     public void DeletePage()
     {
-        isDrag = true;
+        snapStopped = true;
         //当前页图片出现缩小动画，移动至下一张图片
         rect.content.transform.GetChild(currentPageIndex).GetChild(0).DOScale(0, 0.5f);
         int turnPageIndex;
