@@ -255,7 +255,6 @@ public static class Texture2DIO
         // The epoch is shifted to local time, so the result counts seconds from local midnight,
         // and values past the int range throw in Convert.ToInt32.
         DateTime dateStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-        int delta = Convert.ToInt32((long)(dt - dateStart).TotalSeconds);
-        return delta;
+        return Convert.ToInt32((long)(dt - dateStart).TotalSeconds);
     }
 }
