@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Destory/Reset After Play.
+/// Destroy/Reset After Play.
 /// </summary>
 public abstract class BaseRecycleAbleEffect : MonoBehaviour {
     protected virtual void doEffect() {

@@ -8,10 +8,10 @@ public static class ColorGroup {
     /// Buckets each channel into 8 steps of 32. The value 256 is clamped to 255 so that 1.0 lands
     /// in bucket 7. Example: (1, 0.5, 0) gives r=7, g=4, b=0, so the id is 7 + 4*256 = 1031.
     /// </summary>
-    public static int GetColorGroup(Color scr) {
-        int r = Mathf.RoundToInt(scr.r * 256);
-        int g = Mathf.RoundToInt(scr.g * 256);
-        int b = Mathf.RoundToInt(scr.b * 256);
+    public static int GetColorGroup(Color src) {
+        int r = Mathf.RoundToInt(src.r * 256);
+        int g = Mathf.RoundToInt(src.g * 256);
+        int b = Mathf.RoundToInt(src.b * 256);
         if (r == 256) {
             --r;
         }
@@ -42,10 +42,10 @@ public static class ColorGroup {
     /// Hue is bucketed into 0..11 and saturation and value into 0..3. Example: (0.5, 0.5, 1) gives
     /// h=5, s=1, and v=3 from the clamped 99, so the id is 5 + 360 + 108000 = 108365.
     /// </summary>
-    public static int GetColorGroupByHSV(Vector4 scr) {
-        int h = Mathf.RoundToInt(scr.x * 360);
-        int s = Mathf.RoundToInt(scr.y * 100);
-        int v = Mathf.RoundToInt(scr.z * 100);
+    public static int GetColorGroupByHSV(Vector4 src) {
+        int h = Mathf.RoundToInt(src.x * 360);
+        int s = Mathf.RoundToInt(src.y * 100);
+        int v = Mathf.RoundToInt(src.z * 100);
         if (h == 360) {
             --h;
         }

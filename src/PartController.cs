@@ -62,12 +62,12 @@ public class PartController : MonoBehaviour
     }
 
     //点击上色
-    public void Click(out int showIndex, out float compress)
+    public void Click(out int showIndex, out float progress)
     {
         SetFinish();
         root.MTextureMsg.SetFinish(subTextureMsg);
         showIndex = subTextureMsg.ShowNum;
-        compress = root.MTextureMsg.GetProcessOfGroup(subTextureMsg.GroupId);
+        progress = root.MTextureMsg.GetProcessOfGroup(subTextureMsg.GroupId);
     }
 
     /// <summary>
